@@ -1,0 +1,10 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class IOCameraFollow2 : MonoBehaviour
+{
+    public virtual void Main()
+    {
+    }
+}

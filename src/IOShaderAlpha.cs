@@ -1,0 +1,11 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class IOShaderAlpha : MonoBehaviour
+{
+
+    public virtual void Main()
+    {
+    }
+}
