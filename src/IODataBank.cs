@@ -44,7 +44,11 @@ public class IODataBank : MonoBehaviour
 
 	public virtual void OnApplicationQuit()
 	{
-		SavePrefs();
+		// In scene 0 theGame is not set, and the prefs still hold what Start read.
+		if (theGame != null)
+		{
+			SavePrefs();
+		}
 	}
 
 	/// <summary>
@@ -61,6 +65,9 @@ public class IODataBank : MonoBehaviour
 		{
 			PlayerPrefs.SetInt("IsGameCompleted", 0);
 		}
+		// Kept equal to what is saved, so the engine of a reloaded scene gets this run's values.
+		storedMaxScore = PlayerPrefs.GetFloat("MaxScore");
+		storedGameCompleted = PlayerPrefs.GetInt("IsGameCompleted");
 	}
 
     public virtual void Main()

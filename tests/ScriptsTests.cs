@@ -204,6 +204,12 @@ public class ScriptsTests
 		engine.maxScore = 5;
 		Host.Frame(0.1f);
 		Assert.Equal(5, engine.maxScore);
+		// The engine of a reloaded level gets the best score saved this run.
+		Application.LoadLevel(1);
+		Scene();
+		Host.Frame(0.1f);
+		Assert.Equal(5, engine.maxScore);
+		Assert.Equal(5, PlayerPrefs.GetFloat("MaxScore"));
 		engine.maxScore = 7;
 		engine.gameCompleted = false;
 		Application.Quit();
