@@ -43,7 +43,7 @@ public class IOCameraController : MonoBehaviour
 				// The offset is measured from where the button went down, not from the last frame,
 				// so holding the mouse still keeps the camera moving at a steady rate.
 				var pos = Camera.main.ScreenToViewportPoint(Input.mousePosition - dragOrigin);
-				var move = new Vector3( ( pos.x * dragSpeed),  ( pos.y * dragSpeed), 0);
+				var move = new Vector3(pos.x * dragSpeed, pos.y * dragSpeed, 0);
 				transform.Translate(move, Space.World);
 			}
 		}

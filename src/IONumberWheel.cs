@@ -52,15 +52,15 @@ public class IONumberWheel : MonoBehaviour
 	public virtual void RotateDigitWheels()
 	{
 		// Each digit adds 36 degrees; 360 / 10 is integer division, which is exact here.
-		var thousandsWheelTargetRotation = Quaternion.Euler(thousands * ( 360 / 10), ( 0), (float)90);
+		var thousandsWheelTargetRotation = Quaternion.Euler(thousands * (360 / 10), 0, 90);
 		// Slerp by deltaTime*rotationRate moves part of the way each frame, so the wheel slows as
 		// it gets close and does not snap.
 		thousandsWheel.transform.rotation = Quaternion.Slerp(((Transform)thousandsWheel.GetComponent(typeof(Transform))).rotation, thousandsWheelTargetRotation, Time.deltaTime * rotationRate);
-		var hundredsWheelTargetRotation = Quaternion.Euler(hundreds * ( 360 / 10), ( 0), (float)90);
+		var hundredsWheelTargetRotation = Quaternion.Euler(hundreds * (360 / 10), 0, 90);
 		hundredsWheel.transform.rotation = Quaternion.Slerp(((Transform)hundredsWheel.GetComponent(typeof(Transform))).rotation, hundredsWheelTargetRotation, Time.deltaTime * rotationRate);
-		var tensWheelTargetRotation = Quaternion.Euler(tens * ( 360 / 10), ( 0), (float)90);
+		var tensWheelTargetRotation = Quaternion.Euler(tens * (360 / 10), 0, 90);
 		tensWheel.transform.rotation = Quaternion.Slerp(((Transform)tensWheel.GetComponent(typeof(Transform))).rotation, tensWheelTargetRotation, Time.deltaTime * rotationRate);
-		var onesWheelTargetRotation = Quaternion.Euler(ones * ( 360 / 10), ( 0), (float)90);
+		var onesWheelTargetRotation = Quaternion.Euler(ones * (360 / 10), 0, 90);
 		onesWheel.transform.rotation = Quaternion.Slerp(((Transform)onesWheel.GetComponent(typeof(Transform))).rotation, onesWheelTargetRotation, Time.deltaTime * rotationRate);
 	}
 

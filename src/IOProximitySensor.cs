@@ -14,35 +14,35 @@ public class IOProximitySensor : MonoBehaviour
 	{
 		// A zero direction vector gives a ray with no length, so this entry normally falls back to
 		// 100 and does not affect the minimum.
-		var centralDistance = GetDistance(new Vector3((float)0, (float)0, (float)0));
-		var horizontalPosDistance = GetDistance(new Vector3((float)0, (float)0, (float)1));
-		var horizontalNegDistance = GetDistance(new Vector3((float)0, (float)0, (float)- 1));
-		var verticalPosDistance = GetDistance(new Vector3((float)0, (float)1, (float)0));
-		var verticalPosPosDistance = GetDistance(new Vector3((float)0, (float)1, (float)1));
-		var verticalPosNegDistance = GetDistance(new Vector3((float)0, (float)1, (float)- 1));
-		var verticalNegDistance = GetDistance(new Vector3((float)0, (float)- 1, (float)0));
-		var verticalNegPosDistance = GetDistance(new Vector3((float)0, (float)- 1, (float)1));
-		var verticalNegNegDistance = GetDistance(new Vector3((float)0, (float)- 1, (float)- 1));
+		var centralDistance = GetDistance(new Vector3(0, 0, 0));
+		var horizontalPosDistance = GetDistance(new Vector3(0, 0, 1));
+		var horizontalNegDistance = GetDistance(new Vector3(0, 0, -1));
+		var verticalPosDistance = GetDistance(new Vector3(0, 1, 0));
+		var verticalPosPosDistance = GetDistance(new Vector3(0, 1, 1));
+		var verticalPosNegDistance = GetDistance(new Vector3(0, 1, -1));
+		var verticalNegDistance = GetDistance(new Vector3(0, -1, 0));
+		var verticalNegPosDistance = GetDistance(new Vector3(0, -1, 1));
+		var verticalNegNegDistance = GetDistance(new Vector3(0, -1, -1));
 		// The directions cover every combination of -1, 0 and 1 on each axis. Diagonals are not
 		// normalized, but Raycast still returns world-space hit distance.
-		var outBoundPosDistance = GetDistance(new Vector3((float)1, (float)0, (float)0));
-		var outBoundHorizontalPosDistance = GetDistance(new Vector3((float)1, (float)0, (float)1));
-		var outBoundHorizontalNegDistance = GetDistance(new Vector3((float)1, (float)0, (float)- 1));
-		var outBoundVerticalPosDistance = GetDistance(new Vector3((float)1, (float)1, (float)0));
-		var outBoundVerticalPosPosDistance = GetDistance(new Vector3((float)1, (float)1, (float)1));
-		var outBoundVerticalPosNegDistance = GetDistance(new Vector3((float)1, (float)1, (float)- 1));
-		var outBoundVerticalNegDistance = GetDistance(new Vector3((float)1, (float)- 1, (float)0));
-		var outBoundVerticalNegPosDistance = GetDistance(new Vector3((float)1, (float)- 1, (float)1));
-		var outBoundVerticalNegNegDistance = GetDistance(new Vector3((float)1, (float)- 1, (float)- 1));
-		var outBoundNegDistance = GetDistance(new Vector3((float)- 1, (float)0, (float)0));
-		var outBoundNegHorizontalPosDistance = GetDistance(new Vector3((float)- 1, (float)0, (float)1));
-		var outBoundNegHorizontalNegDistance = GetDistance(new Vector3((float)- 1, (float)0, (float)- 1));
-		var outBoundNegVerticalPosDistance = GetDistance(new Vector3((float)- 1, (float)1, (float)0));
-		var outBoundNegVerticalPosPosDistance = GetDistance(new Vector3((float)- 1, (float)1, (float)1));
-		var outBoundNegVerticalPosNegDistance = GetDistance(new Vector3((float)- 1, (float)1, (float)- 1));
-		var outBoundNegVerticalNegDistance = GetDistance(new Vector3((float)- 1, (float)- 1, (float)0));
-		var outBoundNegVerticalNegPosDistance = GetDistance(new Vector3((float)- 1, (float)- 1, (float)1));
-		var outBoundNegVerticalNegNegDistance = GetDistance(new Vector3((float)- 1, (float)- 1, (float)- 1));
+		var outBoundPosDistance = GetDistance(new Vector3(1, 0, 0));
+		var outBoundHorizontalPosDistance = GetDistance(new Vector3(1, 0, 1));
+		var outBoundHorizontalNegDistance = GetDistance(new Vector3(1, 0, -1));
+		var outBoundVerticalPosDistance = GetDistance(new Vector3(1, 1, 0));
+		var outBoundVerticalPosPosDistance = GetDistance(new Vector3(1, 1, 1));
+		var outBoundVerticalPosNegDistance = GetDistance(new Vector3(1, 1, -1));
+		var outBoundVerticalNegDistance = GetDistance(new Vector3(1, -1, 0));
+		var outBoundVerticalNegPosDistance = GetDistance(new Vector3(1, -1, 1));
+		var outBoundVerticalNegNegDistance = GetDistance(new Vector3(1, -1, -1));
+		var outBoundNegDistance = GetDistance(new Vector3(-1, 0, 0));
+		var outBoundNegHorizontalPosDistance = GetDistance(new Vector3(-1, 0, 1));
+		var outBoundNegHorizontalNegDistance = GetDistance(new Vector3(-1, 0, -1));
+		var outBoundNegVerticalPosDistance = GetDistance(new Vector3(-1, 1, 0));
+		var outBoundNegVerticalPosPosDistance = GetDistance(new Vector3(-1, 1, 1));
+		var outBoundNegVerticalPosNegDistance = GetDistance(new Vector3(-1, 1, -1));
+		var outBoundNegVerticalNegDistance = GetDistance(new Vector3(-1, -1, 0));
+		var outBoundNegVerticalNegPosDistance = GetDistance(new Vector3(-1, -1, 1));
+		var outBoundNegVerticalNegNegDistance = GetDistance(new Vector3(-1, -1, -1));
 		var distances = new[]{centralDistance, horizontalPosDistance, horizontalNegDistance, verticalPosDistance, verticalPosPosDistance, verticalPosNegDistance,
 			verticalNegDistance, verticalNegPosDistance, verticalNegNegDistance, outBoundPosDistance, outBoundHorizontalPosDistance, outBoundHorizontalNegDistance,
 			outBoundVerticalPosDistance, outBoundVerticalPosPosDistance, outBoundVerticalPosNegDistance, outBoundVerticalNegDistance, outBoundVerticalNegPosDistance,
@@ -71,7 +71,7 @@ public class IOProximitySensor : MonoBehaviour
 		// Boundary, the wall behind it is hidden.
 		if (Physics.Raycast(ray, out hit))
 		{
-			if (((Collider)hit.collider).tag == "Boundary")
+			if (hit.collider.tag == "Boundary")
 			{
 				return hit.distance;
 			}

@@ -28,7 +28,7 @@ public class IOStageTrigger : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerExit(Collider collider)
 	{
-		if (((Collider)collider).tag == "MainCamera")
+		if (collider.tag == "MainCamera")
 		{
 			((IOMainGameEngine)theGame.GetComponent(typeof(IOMainGameEngine))).currentStage = stage;
 			triggered = true;
