@@ -19,24 +19,16 @@ public class IOLightColor : MonoBehaviour
 		if (minDist < 0.5f)
 		{
 			minDist *= 2;
-			var tempCol = 1 - minDist;
-			Color col;
-			Color tempColor;
-			tempColor = ((Light)GetComponent(typeof(Light))).color;
-			float tempR;
-			tempColor.r = tempR = (float)tempCol;
-			col = ((Light)GetComponent(typeof(Light))).color = tempColor;
+			var color = ((Light)GetComponent(typeof(Light))).color;
+			color.r = 1 - minDist;
+			((Light)GetComponent(typeof(Light))).color = color;
 		}
 		else
 		{
 			// At 0.5 or more red is 0; green, blue and alpha are never changed.
-			var tempCol = 0;
-			Color col1;
-			Color tempColor1;
-			tempColor1 = ((Light)GetComponent(typeof(Light))).color;
-			float tempR;
-			tempColor1.r = tempR = (float)tempCol;
-			col1 = ((Light)GetComponent(typeof(Light))).color = tempColor1;
+			var color = ((Light)GetComponent(typeof(Light))).color;
+			color.r = 0;
+			((Light)GetComponent(typeof(Light))).color = color;
 		}
 	}
 
