@@ -61,12 +61,10 @@ public class IOProximitySensor : MonoBehaviour
 
 	public virtual float GetDistance(Vector3 orientation)
 	{
-		Ray ray;
-		ray = default(Ray);
+		var ray = default(Ray);
 		ray.origin = transform.position;
 		ray.direction = orientation;
 		RaycastHit hit;
-		hit = default(RaycastHit);
 		// The ray has unlimited length and stops at the first collider. If that collider is not a
 		// Boundary, the wall behind it is hidden.
 		if (Physics.Raycast(ray, out hit))
